@@ -86,7 +86,7 @@ public class Manager : MonoBehaviour
 		// Turns slider value 0..1 back into minutes from 06:00 to 18:00, e.g. 0.5 gives 720
 		// minutes, shown as 12:00.
 		float t = (value * 720 + 360);
-		timeDisplay.text = ((int)(t / 60)).ToString ("00") + ":" + (t % 60f).ToString ("00");
+		timeDisplay.text = ((int)(t / 60)).ToString ("00") + ":" + ((int)(t % 60f)).ToString ("00");
 
 
 	}

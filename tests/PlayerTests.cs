@@ -15,8 +15,9 @@ public class PlayerTests {
 	}
 	[Fact]
 	public void TimeSliderSetsClockAndSun () {
-		var lines = Run ("slider 0.25");
+		var lines = Run ("slider 0.25\nslider 0.8329");
 		Assert.StartsWith ("time 09:00 sun 5 -45 ", lines[1]);
+		Assert.StartsWith ("time 15:59 ", lines[2]);
 	}
 	[Fact]
 	public void VolcanoErupts2SecondsAfterPage52UntilLeft () {
