@@ -54,7 +54,7 @@ public class Manager : MonoBehaviour
 		// Before 06:00 or from 18:00 onward sunRot keeps its default of 0.5, midday. Otherwise
 		// 06:00 maps to 0 and 18:00 to 1, e.g. 09:30 gives (3*60+30)/720 = 0.2917.
 		if (System.DateTime.Now.Hour >= 6 && System.DateTime.Now.Hour < 18)
-			sunRot = ((System.DateTime.Now.Hour - 6) * 60 + System.DateTime.Now.Minute) / (float)(720);
+			sunRot = ((System.DateTime.Now.Hour - 6) * 60 + System.DateTime.Now.Minute) / 720f;
 
 		timeSlider.value = sunRot;
 
@@ -79,13 +79,13 @@ public class Manager : MonoBehaviour
 	public void SetSunPos (float value)
 	{
 		// Rotation
-		sunGizmo.localRotation = Quaternion.Euler ((-latitudeDegree), 0, value * 180 - 90);
+		sunGizmo.localRotation = Quaternion.Euler (-latitudeDegree, 0, value * 180 - 90);
 		// Height
 		sun.localPosition = new Vector3 (0, (1 - sunHeight.Evaluate (value)) * sunMaxHeight, 0);
 
 		// Turns slider value 0..1 back into minutes from 06:00 to 18:00, e.g. 0.5 gives 720
 		// minutes, shown as 12:00.
-		float t = (value * 720 + 360);
+		float t = value * 720 + 360;
 		timeDisplay.text = ((int)(t / 60)).ToString ("00") + ":" + ((int)(t % 60f)).ToString ("00");
 
 
